@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MagCar : MonoBehaviour {
+	public bool isUnlocked;
+	public bool selected;
+}
