@@ -100,7 +100,7 @@ public class MagCars : MonoBehaviour {
 	public int[] txtLvlNeedArray;
 	public float vx;
 	public float sp;
-	float kkk;
+	float moneyRefreshTime;
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetKeyDown(KeyCode.Alpha1)){
@@ -110,9 +110,9 @@ public class MagCars : MonoBehaviour {
 		}
 		// Uses unscaled time, so the money text still refreshes every 1.1 seconds when the time
 		// scale is zero.
-		kkk +=Time.unscaledDeltaTime;
-		if (kkk>1.1f){
-			kkk = 0;
+		moneyRefreshTime +=Time.unscaledDeltaTime;
+		if (moneyRefreshTime>1.1f){
+			moneyRefreshTime = 0;
 			txtTextMoney.text = PlayerPrefs.GetInt("SCORES").ToString();
 		}
 		if (Input.GetKeyDown(KeyCode.P)){
