@@ -16,7 +16,7 @@ public class MagCars : MonoBehaviour {
 	
 	// Use this for initialization
 	void Awake(){
-		if (PlayerPrefs.HasKey("CurrentCar")) { isc = PlayerPrefs.GetInt("CurrentCar"); } else { isc=0;}		
+		if (PlayerPrefs.HasKey("CurrentCar")) { currentCar = PlayerPrefs.GetInt("CurrentCar"); } else { currentCar=0;}		
 		// Car 0 is always marked as bought, so at least one car is unlocked.
 		PlayerPrefs.SetInt("Car0",1);
 		indSelectedCar = 0;
@@ -91,10 +91,10 @@ public class MagCars : MonoBehaviour {
 	}
 	public void fbtnSelect(){
 		PlayerPrefs.SetInt("CurrentCar",indSelectedCar);
-		isc = PlayerPrefs.GetInt("CurrentCar");
+		currentCar = PlayerPrefs.GetInt("CurrentCar");
 	}
 	public GameObject txtsc;
-	int isc;
+	int currentCar;
 	public GameObject txtName;
 	public string[] txtNameArray;
 	public int[] txtLvlNeedArray;
@@ -170,7 +170,7 @@ public class MagCars : MonoBehaviour {
 					btnSelect.SetActive(true);
 				}
 				// The current car shows the selected marker instead of any button.
-				if (indSelectedCar == isc){
+				if (indSelectedCar == currentCar){
 					btnBuy.SetActive(false);
 					txtCost.SetActive(false);
 					txtTextLVLneedTobuy.SetActive(false);
